@@ -1,0 +1,73 @@
+using System.Linq;
+using Syncfusion.XForms.RichTextEditor;
+using Xamarin.Forms;
+using Xunit;
+
+namespace RichTextEditor.Tests
+{
+    public class ToolbarTests
+    {
+        [Fact]
+        public void ToolbarOptionsChooseTheItemsAndAChangeRebuildsThem()
+        {
+            var editor = Host.Start("Android");
+            editor.ToolbarOptions = ToolbarOptions.Bold | ToolbarOptions.Italic | ToolbarOptions.Alignment;
+            Assert.Equal(new[] { "bold", "italic", "alignment" }, editor.Toolbar.ToolbarItems.Select(item => item.Name));
+
+            editor.ToolbarOptions = ToolbarOptions.Underline | ToolbarOptions.FontSize;
+            Assert.Equal(new[] { "underline", "fontsize" }, editor.Toolbar.ToolbarItems.Select(item => item.Name));
+            Assert.Equal(2, editor.Toolbar.Children.OfType<Button>().Count());
+        }
+
+        [Fact]
+        public void ShowToolbarHidesAndShowsTheToolbarGrid()
+        {
+            var editor = Host.Start("Android");
+            var toolbarGrid = editor.GetToolbarContainer().ToolbarGrid;
+
+            editor.ShowToolbar = false;
+            Assert.False(toolbarGrid.IsVisible);
+            editor.ShowToolbar = true;
+            Assert.True(toolbarGrid.IsVisible);
+        }
+
+        [Fact]
+        public void ToolbarSettingsColourTheToolbarsAndTheItems()
+        {
+            var editor = Host.Start("Android");
+            editor.ToolbarOptions = ToolbarOptions.Bold | ToolbarOptions.FontColor;
+
+            editor.ToolbarSettings = new ToolbarSettings { ToolbarBackgroundColor = Color.Navy, TextColor = Color.Yellow, BackgroundColor = Color.Teal };
+
+            Assert.Equal(Color.Navy, editor.Toolbar.BackgroundColor);
+            Assert.Equal(Color.Navy, editor.GetToolbarContainer().SubToolbar.BackgroundColor);
+            Assert.All(editor.Toolbar.ToolbarItems, item => Assert.Equal(Color.Yellow, item.Button.TextColor));
+            Assert.All(editor.Toolbar.ToolbarItems, item => Assert.Equal(Color.Teal, item.Button.BackgroundColor));
+        }
+
+        [Fact]
+        public void ASeparatorStandsOnlyBetweenTwoNamedGroups()
+        {
+            Host.Start("Android");
+            var toolbar = new SfToolbar(null);
+            foreach (var group in new[] { "Text", "Text", null, "List", "Indent" })
+            {
+                toolbar.ToolbarItems.Add(new SfToolbarItem { GroupName = group });
+            }
+
+            // Text Text | (none) List | Indent: an item after one with no group starts no separator.
+            var separators = toolbar.Children.Select((child, index) => child is Label ? index : -1).Where(index => index >= 0);
+            Assert.Equal(new[] { 2, 5 }, separators);
+        }
+
+        [Theory]
+        [InlineData("rgb(255, 0, 16)", "FF0010")]
+        [InlineData("rgb(51, 51, 51)", "")]
+        [InlineData("#FF0010", "")]
+        [InlineData(null, "")]
+        public void ReportedColoursBecomeHexOrEmpty(string reported, string expected)
+        {
+            Assert.Equal(expected, new SfToolbarStatus { fontcolor = reported }.fontcolor);
+        }
+    }
+}
