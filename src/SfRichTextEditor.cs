@@ -19,6 +19,7 @@ namespace Syncfusion.XForms.RichTextEditor
         /// </summary>
         public SfRichTextEditor()
         {
+            RTEResources.InitializeResource();
             // The view, toolbar, container and helper are created in dependency order: the helper
             // needs the toolbar and the container.
             rteContainerGrid = new Grid();
@@ -85,6 +86,9 @@ namespace Syncfusion.XForms.RichTextEditor
             rteContainerGrid.Children.Add(dummyButton);
             rteContainerGrid.RowSpacing = 0;
             this.Content = rteContainerGrid;
+            // The first build takes the initialtoolbar branch; it comes last so that the pickers
+            // it adds to the layout follow the toolbar grid.
+            OnToolbarOptionsChanged(this, this.ToolbarOptions, this.ToolbarOptions);
         }
 
         #endregion

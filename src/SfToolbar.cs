@@ -78,6 +78,7 @@ namespace Syncfusion.XForms.RichTextEditor
             // the re-subscription later additions would never appear.
             ClearValue(ToolbarItemsProperty);
             Children.Clear();
+            prevGroupName = string.Empty;
             ToolbarItems = new SfToolbarItemCollection();
             ToolbarItems.CollectionChanged += OnItemsChanged;
         }

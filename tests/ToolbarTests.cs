@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Resources;
 using Syncfusion.XForms.RichTextEditor;
 using Xamarin.Forms;
 using Xunit;
@@ -8,6 +10,34 @@ namespace RichTextEditor.Tests
     public class ToolbarTests
     {
         [Fact]
+        public void ADefaultEditorHasEveryItemGroupedBySeparators()
+        {
+            var editor = Host.Start("Android");
+
+            Assert.Equal(
+                new[] { "Text", "Text", "Text", "Color", "Color", "Size", "Format", "List", "List", "Alignment", "Indent", "Indent", "Clear" },
+                editor.Toolbar.ToolbarItems.Select(item => item.GroupName));
+            Assert.Equal("iii|ii|i|i|ii|i|ii|i", string.Concat(editor.Toolbar.Children.Select(child => child is Label ? '|' : 'i')));
+            Assert.Equal("Bold", editor.Toolbar.ToolbarItems[0].AutomationId);
+        }
+
+        [Fact]
+        public void ItemNamesComeFromTheResourceManagerWhenOneIsSet()
+        {
+            RTEResourceManager.Manager = new Names();
+            try
+            {
+                var editor = Host.Start("Android");
+                Assert.Equal("Gras", editor.Toolbar.ToolbarItems[0].AutomationId);
+                Assert.Equal("Italic", editor.Toolbar.ToolbarItems[1].AutomationId);
+            }
+            finally
+            {
+                RTEResourceManager.Manager = null;
+            }
+        }
+
+        [Fact]
         public void ToolbarOptionsChooseTheItemsAndAChangeRebuildsThem()
         {
             var editor = Host.Start("Android");
@@ -16,7 +46,7 @@ namespace RichTextEditor.Tests
 
             editor.ToolbarOptions = ToolbarOptions.Underline | ToolbarOptions.FontSize;
             Assert.Equal(new[] { "underline", "fontsize" }, editor.Toolbar.ToolbarItems.Select(item => item.Name));
-            Assert.Equal(2, editor.Toolbar.Children.OfType<Button>().Count());
+            Assert.Equal("i|i", string.Concat(editor.Toolbar.Children.Select(child => child is Label ? '|' : 'i')));
         }
 
         [Fact]
@@ -68,6 +98,17 @@ namespace RichTextEditor.Tests
         public void ReportedColoursBecomeHexOrEmpty(string reported, string expected)
         {
             Assert.Equal(expected, new SfToolbarStatus { fontcolor = reported }.fontcolor);
+        }
+
+        /// <summary>
+        /// A resource manager that names the bold button alone.
+        /// </summary>
+        private class Names : ResourceManager
+        {
+            public override string GetString(string name, CultureInfo culture)
+            {
+                return name == "sfrte_boldbutton" ? "Gras" : null;
+            }
         }
     }
 }
