@@ -1,6 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Resources;
+using System.Runtime.Serialization.Json;
+using System.Text;
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.RichTextEditor
@@ -28,6 +31,7 @@ namespace Syncfusion.XForms.RichTextEditor
             toolbarContainer = new SfToolbarContainer(this.Toolbar, this);
             ToolbarSettings = new ToolbarSettings();
             ToolbarHelper = new ToolbarHelper(Toolbar, this, toolbarContainer);
+            SFRTEView.RegisterAction(OnFormatReported);
 
             // On UWP the toolbar sits in row 0 above the editor. Elsewhere it sits in row 1 below
             // the editor.
@@ -378,6 +382,21 @@ namespace Syncfusion.XForms.RichTextEditor
             if (this.SFRTEView.NativeObject != null)
             {
                 DependencyService.Get<IFormatter>().LoadData(this.SFRTEView.NativeObject, data);
+            }
+        }
+
+        /// <summary>
+        /// Called with each format report of the native editor: JSON with the keys of
+        /// <see cref="SfToolbarStatus"/>, shown on the toolbar and raised as FormatChanged.
+        /// </summary>
+        /// <param name="data">The reported formatting at the caret.</param>
+        private void OnFormatReported(string data)
+        {
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(data)))
+            {
+                var status = (SfToolbarStatus)new DataContractJsonSerializer(typeof(SfToolbarStatus)).ReadObject(stream);
+                this.ToolbarHelper.UpdateToolbar(status);
+                this.OnFormatChanged(new FormatChangedEventArgs(status));
             }
         }
         #endregion

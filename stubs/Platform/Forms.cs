@@ -1,6 +1,6 @@
 // Stand-in for the Xamarin.Forms platform (Android, iOS or UWP), none of which runs here: Init plays
 // the part of Forms.Init and LoadApplication the part that a platform's LoadApplication plays on a
-// device.
+// device, where the renderers put a native editor behind each SfRichTextEditorView.
 using System;
 using System.Globalization;
 using System.IO;
@@ -29,6 +29,7 @@ namespace StubPlatform
             Device.PlatformServices = new PlatformServices(runtimePlatform);
             DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
             DependencyService.Register<IResource, Resource>();
+            DependencyService.Register<IFormatter, Formatter>();
         }
 
         /// <summary>
@@ -47,13 +48,24 @@ namespace StubPlatform
         }
 
         /// <summary>
-        /// Lets the platform measure a view.
+        /// Lets the platform measure a view, and puts a native editor behind the view of an editor,
+        /// which then loads the content that the editor already holds.
         /// </summary>
         private static void Render(Element element)
         {
             if (element is VisualElement visualElement)
             {
                 visualElement.IsPlatformEnabled = true;
+            }
+
+            if (element is SfRichTextEditorView view && view.NativeObject == null)
+            {
+                var native = new NativeRichTextEditor(view);
+                view.NativeObject = native;
+                if (view.SfRichTextEditor.Text != null)
+                {
+                    native.LoadData(view.SfRichTextEditor.Text);
+                }
             }
         }
 
