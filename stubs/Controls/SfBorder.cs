@@ -1,5 +1,5 @@
-// Stand-in for the outside border control (Syncfusion.XForms.Border.SfBorder), which no registry
-// serves: a ContentView that carries the border's width, colour and corner radius.
+// Stand-in for the outside border control SfBorder, which no registry serves: a ContentView that
+// carries the border's width, colour and corner radius.
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.Border

@@ -1,5 +1,5 @@
-// Stand-in for the outside button control (Syncfusion.XForms.Buttons.SfButton), which no registry
-// serves: a Xamarin.Forms.Button that adds a checked state and a corner radius given as a double.
+// Stand-in for the outside button control SfButton, which no registry serves: a Xamarin.Forms.Button
+// that adds a checked state and a corner radius given as a double.
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.Buttons

@@ -1,6 +1,6 @@
-// Stand-in for the outside combo box control (Syncfusion.XForms.ComboBox.SfComboBox), which no
-// registry serves: a Xamarin.Forms.Picker, which keeps the items, SelectedIndex and SelectedItem in
-// step, with the combo box's events and appearance properties.
+// Stand-in for the outside combo box control SfComboBox, which no registry serves: a
+// Xamarin.Forms.Picker, which keeps the items, SelectedIndex and SelectedItem in step, with the combo
+// box's events and appearance properties.
 using System;
 using System.Collections;
 using Xamarin.Forms;

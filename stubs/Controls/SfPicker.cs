@@ -1,6 +1,6 @@
-// Stand-in for the outside picker control (Syncfusion.SfPicker.XForms.SfPicker), which no registry
-// serves: a Xamarin.Forms.Picker, which keeps the items, SelectedIndex and SelectedItem in step,
-// with the dialog's open state, header, footer and appearance properties.
+// Stand-in for the outside picker control SfPicker, which no registry serves: a Xamarin.Forms.Picker,
+// which keeps the items, SelectedIndex and SelectedItem in step, with the dialog's open state, header,
+// footer and appearance properties.
 using Xamarin.Forms;
 
 namespace Syncfusion.SfPicker.XForms
