@@ -102,7 +102,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_backcolorbutton")))
                     return GetString(Culture, "sfrte_backcolorbutton");
-                return "FontColor"; 
+                return "HighlightColor"; 
             }
         }
 
@@ -111,7 +111,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_fontsizebutton")))
                     return GetString(Culture, "sfrte_fontsizebutton");
-                return "FontColor"; 
+                return "FontSize"; 
             }
         }
 
@@ -120,7 +120,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_fontstylebutton")))
                     return GetString(Culture, "sfrte_fontstylebutton");
-                return "FontColor";
+                return "ParagraphFormat";
             }
         }
 
@@ -129,7 +129,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_bulletlistbutton")))
                     return GetString(Culture, "sfrte_bulletlistbutton");
-                return "FontColor"; 
+                return "BulletList"; 
             }
         }
 
@@ -138,7 +138,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_numberlistbutton")))
                     return GetString(Culture, "sfrte_numberlistbutton");
-                return "FontColor"; 
+                return "NumberList"; 
             }
         }
 
@@ -147,7 +147,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_alignmentbutton")))
                     return GetString(Culture, "sfrte_alignmentbutton");
-                return "FontColor"; 
+                return "Alignment"; 
             }
         }
 
@@ -158,7 +158,7 @@ namespace Syncfusion.XForms.RichTextEditor
                 // key.
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_increaseindenttbutton")))
                     return GetString(Culture, "sfrte_increaseindenttbutton");
-                return "FontColor"; 
+                return "IncreaseIndent"; 
             }
         }
 
@@ -167,7 +167,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_decreaseindenttbutton")))
                     return GetString(Culture, "sfrte_decreaseindenttbutton");
-                return "FontColor"; 
+                return "DecreaseIndent"; 
             }
         }
 
@@ -176,7 +176,7 @@ namespace Syncfusion.XForms.RichTextEditor
             get {
                 if (!string.IsNullOrEmpty(GetString(Culture, "sfrte_clearformattbutton")))
                     return GetString(Culture, "sfrte_clearformattbutton");
-                return "FontColor"; 
+                return "ClearFormat"; 
             }
         }
     }

@@ -18,7 +18,9 @@ namespace RichTextEditor.Tests
                 new[] { "Text", "Text", "Text", "Color", "Color", "Size", "Format", "List", "List", "Alignment", "Indent", "Indent", "Clear" },
                 editor.Toolbar.ToolbarItems.Select(item => item.GroupName));
             Assert.Equal("iii|ii|i|i|ii|i|ii|i", string.Concat(editor.Toolbar.Children.Select(child => child is Label ? '|' : 'i')));
-            Assert.Equal("Bold", editor.Toolbar.ToolbarItems[0].AutomationId);
+            Assert.Equal(
+                new[] { "Bold", "Italic", "UnderLine", "FontColor", "HighlightColor", "FontSize", "ParagraphFormat", "BulletList", "NumberList", "Alignment", "IncreaseIndent", "DecreaseIndent", "ClearFormat" },
+                editor.Toolbar.ToolbarItems.Select(item => item.AutomationId));
         }
 
         [Fact]
