@@ -1780,7 +1780,7 @@ namespace Syncfusion.XForms.RichTextEditor
                         // The editor reports sizes with a "pt" suffix, such as "14pt". Stripping
                         // it gives "14", which matches an item in InitializeFontSize, so the
                         // picker can select it.
-                        this.sizePicker.SelectedItem = status.fontsize.Replace("pt", "");
+                        this.sizePicker.SelectedItem = this.fontSizeButton.Text = status.fontsize.Replace("pt", "");
                     }
                     else
                     {
@@ -1792,7 +1792,7 @@ namespace Syncfusion.XForms.RichTextEditor
                     // An empty size from the editor falls back to "12", the same initial value the
                     // button and combo box are created with.
                     if (Device.RuntimePlatform != "UWP")
-                        this.sizePicker.SelectedItem = "12";
+                        this.sizePicker.SelectedItem = this.fontSizeButton.Text = "12";
                     else
                         fontSizeCombobox.ComboBox.Text = "12";
                 }

@@ -108,6 +108,7 @@ namespace RichTextEditor.Tests
             Assert.Equal(Color.FromHex("#E00009"), colorButton.Border.BorderColor);
             Assert.Equal(Color.FromHex("#FFD900"), highlightButton.Border.BorderColor);
             Assert.Equal("24", editor.ToolbarHelper.sizePicker.SelectedItem);
+            Assert.Equal("24", items[5].Text);
             // The alignment button shows the Android glyph of the reported alignment.
             Assert.Equal("\ue707", items[9].Button.Text);
             Assert.Equal("Heading3", items[6].Text);
@@ -119,6 +120,7 @@ namespace RichTextEditor.Tests
             Assert.Equal(Color.Transparent, colorButton.Border.BorderColor);
             Assert.Equal(Color.Transparent, highlightButton.Border.BorderColor);
             Assert.Equal("12", editor.ToolbarHelper.sizePicker.SelectedItem);
+            Assert.Equal("12", items[5].Text);
             Assert.Equal("\ue703", items[9].Button.Text);
             Assert.Equal("Paragraph", items[6].Text);
             Assert.Equal(FontAttributes.None, items[6].Button.FontAttributes);
