@@ -58,7 +58,7 @@ namespace Syncfusion.XForms.RichTextEditor
         /// </summary>
         void FontColorButton_Clicked(object sender, EventArgs e)
         {
-            selectedButton.BorderColor = Color.White;
+            selectedButton.BorderColor = Color.FromHex("#E5E5E5");
             // The sender is passed through unchanged so the helper can read the swatch's color
             // from it.
             toolbarHelper.Colorbtn_Clicked(sender, e);

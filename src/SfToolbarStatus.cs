@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -37,8 +38,8 @@ namespace Syncfusion.XForms.RichTextEditor
         }
 
         /// <summary>
-        /// Turns "rgb(r, g, b)" into uppercase six-digit hex, for example "rgb(255, 0, 16)" gives
-        /// "FF0010".
+        /// Turns "rgb(r, g, b)" or "rgba(r, g, b, a)" into uppercase six-digit hex, for example
+        /// "rgb(255, 0, 16)" gives "FF0010".
         /// </summary>
         string ConvertRgbToHexString(string color)
         {
@@ -49,13 +50,19 @@ namespace Syncfusion.XForms.RichTextEditor
                 if (color.Contains("rgb"))
                 {
                     color = color.Replace(" ", "");
+                    color = color.Replace("rgba", "");
                     color = color.Replace("rgb", "");
                     color = color.Replace("(", "");
                     color = color.Replace(")", "");
+                    // "rgba(r, g, b, a)" is read by its first three components, and a fully
+                    // transparent colour is reported the same as no colour.
+                    string[] components = color.Split(',');
+                    if (components.Length > 3 && double.Parse(components[3], CultureInfo.InvariantCulture) == 0)
+                        return string.Empty;
                     // A component that is not an integer makes int.Parse throw, and fewer than
                     // three components throw an index error; FromArgb rejects values outside 0 to
                     // 255.
-                    int[] values = color.Split(',').Select(item => int.Parse(item)).ToArray();
+                    int[] values = components.Take(3).Select(item => int.Parse(item)).ToArray();
                     var hexaColor = System.Drawing.Color.FromArgb(values[0], values[1], values[2]);
                     string hexString = hexaColor.R.ToString("X2") + hexaColor.G.ToString("X2") + hexaColor.B.ToString("X2");
                     // 333333 maps to empty, so that colour is reported the same as no colour.

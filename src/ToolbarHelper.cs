@@ -420,11 +420,28 @@ namespace Syncfusion.XForms.RichTextEditor
         {
             if (Device.RuntimePlatform == "UWP")
             {
-                FontColorGrid.IsVisible = false;
-                BackColorGrid.IsVisible = false;
-                fontSizeCombobox.ComboBox.IsDropDownOpen = false;
-                fontStylecombobox.ComboBox.IsDropDownOpen = false;
-                alignmentCombobox.ComboBox.IsDropDownOpen = false;
+                // A palette exists once it has been opened, and a drop-down once its item is in
+                // ToolbarOptions.
+                if (FontColorGrid != null)
+                {
+                    FontColorGrid.IsVisible = false;
+                }
+                if (BackColorGrid != null)
+                {
+                    BackColorGrid.IsVisible = false;
+                }
+                if (fontSizeCombobox != null)
+                {
+                    fontSizeCombobox.ComboBox.IsDropDownOpen = false;
+                }
+                if (fontStylecombobox != null)
+                {
+                    fontStylecombobox.ComboBox.IsDropDownOpen = false;
+                }
+                if (alignmentCombobox != null)
+                {
+                    alignmentCombobox.ComboBox.IsDropDownOpen = false;
+                }
             }
         }
 

@@ -148,6 +148,8 @@ namespace RichTextEditor.Tests
             var helper = editor.ToolbarHelper;
             var native = Native(editor);
 
+            // Before either palette is opened there is nothing to close.
+            helper.CloseSubToolBarItems();
             Click(items[3].Button);
             Assert.True(helper.FontColorGrid.IsVisible);
             Click(items[4].Button);

@@ -95,6 +95,8 @@ namespace RichTextEditor.Tests
         [Theory]
         [InlineData("rgb(255, 0, 16)", "FF0010")]
         [InlineData("rgb(51, 51, 51)", "")]
+        [InlineData("rgba(255, 0, 16, 0.5)", "FF0010")]
+        [InlineData("rgba(0, 0, 0, 0)", "")]
         [InlineData("#FF0010", "")]
         [InlineData(null, "")]
         public void ReportedColoursBecomeHexOrEmpty(string reported, string expected)
