@@ -124,15 +124,15 @@ namespace Syncfusion.XForms.RichTextEditor
                                 // Each subtype adds its own wrapper view instead of the base
                                 // Button: the picker, the border around the button, or the combo
                                 // box on UWP only.
-                                if (item is PickerExt && item is PickerExt)
+                                if (item is PickerExt)
                                 {
                                     this.Children.Add((item as PickerExt).Picker);
                                 }
-                                else if (item is SfButtonItemExt && item is SfButtonItemExt)
+                                else if (item is SfButtonItemExt)
                                 {
                                     this.Children.Add((item as SfButtonItemExt).Border);
                                 }
-                                else if (Device.RuntimePlatform == "UWP" && item is SfComboBoxExt && item is SfComboBoxExt)
+                                else if (Device.RuntimePlatform == "UWP" && item is SfComboBoxExt)
                                 {
                                     this.Children.Add((item as SfComboBoxExt).ComboBox);
                                 }

@@ -163,7 +163,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
                 boldButton.Name = BOLD_ID;
 
-                this.ApplyVSMToButton(boldButton.Button as SfButton);
+                this.ApplyVSMToButton(boldButton.Button);
             }
 
             if (CanCreateToolbarItem(ToolbarOptions.Italic, toolbarOptionsValue))
@@ -179,7 +179,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
                 italicButton.Name = ITALIC_ID;
 
-                ApplyVSMToButton(italicButton.Button as SfButton);
+                ApplyVSMToButton(italicButton.Button);
             }
 
             if (CanCreateToolbarItem(ToolbarOptions.Underline, toolbarOptionsValue))
@@ -195,7 +195,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
                 underlineButton.Name = UNDERLINE_ID;
 
-                this.ApplyVSMToButton(underlineButton.Button as SfButton);
+                this.ApplyVSMToButton(underlineButton.Button);
             }
 
             if (CanCreateToolbarItem(ToolbarOptions.FontColor, toolbarOptionsValue))
@@ -276,7 +276,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
                 bulletListButton.Name = UNORDEREDLIST_ID;
 
-                this.ApplyVSMToButton(bulletListButton.Button as SfButton);
+                this.ApplyVSMToButton(bulletListButton.Button);
             }
 
             if (CanCreateToolbarItem(ToolbarOptions.NumberList, toolbarOptionsValue))
@@ -291,7 +291,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
                 numberListButton.Name = ORDEREDLIST_ID;
 
-                ApplyVSMToButton(numberListButton.Button as SfButton);
+                ApplyVSMToButton(numberListButton.Button);
             }
 
             if (CanCreateToolbarItem(ToolbarOptions.Alignment, toolbarOptionsValue))
@@ -507,7 +507,7 @@ namespace Syncfusion.XForms.RichTextEditor
         {
             // The names come back in declaration order of ParagraphFormat. These strings are both
             // the picker items and the input to Enum.Parse in SetParagraphStyle.
-            return new List<string>(Enum.GetNames(typeof(ParagraphFormat)).ToList());
+            return Enum.GetNames(typeof(ParagraphFormat)).ToList();
         }
 
         private List<string> InitializeFontSize()
@@ -1257,7 +1257,7 @@ namespace Syncfusion.XForms.RichTextEditor
 
             // The combo box can raise SelectionChanged with a null value or a non-alignment value.
             // Only AlignmentButtonDataSource items are acted on.
-            if (e.Value != null && e.Value is AlignmentButtonDataSource)
+            if (e.Value is AlignmentButtonDataSource)
             {
                 var alignment = (e.Value as AlignmentButtonDataSource).Text;
 
