@@ -1534,8 +1534,6 @@ namespace Syncfusion.XForms.RichTextEditor
 
             int blue = (int)(color.B * 255);
 
-            int alpha = (int)(color.A * 255);
-
             // Only the three colour channels are written, as two upper-case hex digits each, so
             // the result always has the form "#RRGGBB" with no alpha.
             return string.Format("#{0:X2}{1:X2}{2:X2}", red, green, blue);
@@ -1882,8 +1880,6 @@ namespace Syncfusion.XForms.RichTextEditor
                 // value; no case below resets it.
                 if (!string.IsNullOrEmpty(status.formats))
                 {
-                    string paragraphStyle;
-
                     switch (status.formats)
                     {
                         case "h1":
@@ -1893,7 +1889,7 @@ namespace Syncfusion.XForms.RichTextEditor
                                     // The chained assignment keeps the picker selection and the
                                     // button caption identical, so reopening the picker starts at
                                     // the current style.
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Heading1.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Heading1.ToString();
 
                                     // Headings show the caption in bold; paragraph, code and
                                     // quotation reset it to normal. Every case must set this, or
@@ -1910,7 +1906,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Heading2.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Heading2.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.Bold;
                                 }
@@ -1924,7 +1920,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Heading3.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Heading3.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.Bold;
                                 }
@@ -1938,7 +1934,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Heading4.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Heading4.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.Bold;
                                 }
@@ -1952,7 +1948,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Paragraph.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Paragraph.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.None;
                                 }
@@ -1966,7 +1962,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Code.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Code.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.None;
                                 }
@@ -1980,7 +1976,7 @@ namespace Syncfusion.XForms.RichTextEditor
                             {
                                 if (Device.RuntimePlatform != "UWP")
                                 {
-                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = paragraphStyle = ParagraphFormat.Quotation.ToString();
+                                    this.stylePicker.SelectedItem = this.fontStyleButton.Text = ParagraphFormat.Quotation.ToString();
 
                                     this.fontStyleButton.Button.FontAttributes = FontAttributes.None;
                                 }
