@@ -794,28 +794,28 @@ namespace Syncfusion.XForms.RichTextEditor
 
             VisualStateGroupList visualstategroups = new VisualStateGroupList();
 
-            VisualStateGroup visualsStateGroup = new VisualStateGroup();
+            VisualStateGroup visualStateGroup = new VisualStateGroup();
 
-            VisualState normalState = new VisualState();
+            VisualState uncheckedState = new VisualState();
 
-            normalState.Name = "Unchecked";
+            uncheckedState.Name = "Unchecked";
 
-            normalState.Setters.Add(new Setter { Property = SfButton.BackgroundColorProperty, Value = this.richTextEditor.ToolbarSettings.BackgroundColor });
+            uncheckedState.Setters.Add(new Setter { Property = SfButton.BackgroundColorProperty, Value = this.richTextEditor.ToolbarSettings.BackgroundColor });
 
-            VisualState pressedstate = new VisualState();
+            VisualState checkedState = new VisualState();
 
-            pressedstate.Name = "Checked";
+            checkedState.Name = "Checked";
 
-            pressedstate.Setters.Add(new Setter { Property = SfButton.BackgroundColorProperty, Value = TOGGLE_COLOR });
+            checkedState.Setters.Add(new Setter { Property = SfButton.BackgroundColorProperty, Value = TOGGLE_COLOR });
 
             // The state names "Checked" and "Unchecked" are the states a checkable SfButton
             // switches between. Renaming them would stop the toggled shading. Checked uses
             // TOGGLE_COLOR; Unchecked uses the toolbar background.
-            visualsStateGroup.States.Add(pressedstate);
+            visualStateGroup.States.Add(checkedState);
 
-            visualsStateGroup.States.Add(normalState);
+            visualStateGroup.States.Add(uncheckedState);
 
-            visualstategroups.Add(visualsStateGroup);
+            visualstategroups.Add(visualStateGroup);
 
             VisualStateManager.SetVisualStateGroups(button, visualstategroups);
 
@@ -1033,9 +1033,9 @@ namespace Syncfusion.XForms.RichTextEditor
 
             alignmentCombobox.ComboBox.DropDownOpen += Alignment_DropDownOpened;
 
-            DataSourceViewModel testDataSource = new DataSourceViewModel();
+            DataSourceViewModel alignmentDataSource = new DataSourceViewModel();
 
-            alignmentCombobox.ComboBox.BindingContext = testDataSource;
+            alignmentCombobox.ComboBox.BindingContext = alignmentDataSource;
 
             DataTemplate itemTemplate = new DataTemplate(() =>
             {
@@ -1074,14 +1074,14 @@ namespace Syncfusion.XForms.RichTextEditor
 
             alignmentCombobox.ComboBox.ItemTemplate = itemTemplate;
 
-            alignmentCombobox.ComboBox.DataSource = testDataSource.DataCollection;
+            alignmentCombobox.ComboBox.DataSource = alignmentDataSource.DataCollection;
 
-            this.SetStyleForAlingmentComboBox();
+            this.SetStyleForAlignmentComboBox();
 
             this.toolbar.ToolbarItems.Add(alignmentCombobox);
         }
 
-        private void SetStyleForAlingmentComboBox()
+        private void SetStyleForAlignmentComboBox()
         {
             this.alignmentCombobox.ComboBox.Text = LeftAlignment;
 
